@@ -1,0 +1,34 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public partial class Lighting : MonoBehaviour
+{
+	public Lighting()
+	{
+		lighting = 1;
+		flashTimer = 0.3f;
+	}
+
+	public System.Collections.IEnumerator Start()
+	{
+		lightPower = this.GetComponent<Light>();
+		if (flashFlg)
+		{
+			((Behaviour)lightPower).enabled = false;
+			yield return new WaitForSeconds(flashTimer);
+			((Behaviour)lightPower).enabled = true;
+		}
+	}
+	public void  Update()
+	{
+		// Fading waits out the flash delay, since the light is disabled then; with lighting 1,
+		// intensity 1 fades out in one second.
+		if (!(lightPower.intensity <= 0) && ((Behaviour)lightPower).enabled)
+			lightPower.intensity -= lighting * Time.deltaTime;
+	}
+	public void  Main()
+	{
+	}
+}

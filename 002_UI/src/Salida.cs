@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Salida : MonoBehaviour {
+
+	public int Nivel;
+	private InterfaceGame IG;
+
+	// Use this for initialization
+	void Start () {
+		IG = GameObject.FindGameObjectWithTag("IG").GetComponent<InterfaceGame>();
+		// Only the exit for the current level survives; it sets the start position and marks the
+		// map ready.
+		if (Variables.NivelEnJuego == Nivel)
+		{
+			IG.PosIni = this.transform.position ;
+			IG.MapaInicializado = true;
+		}
+		else
+		{
+			Destroy(this.gameObject);
+		}
+	}
+
+	void OnDrawGizmos()
+	{
+		Gizmos.DrawSphere(transform.position, 1.0F);
+		Gizmos.color = Color.green;
+
+	}
+
+	void OnDrawGizmosSelected()
+	{
+		Gizmos.DrawSphere(transform.position, 1.0F);
+		Gizmos.color = Color.red;
+	}
+}
