@@ -5,6 +5,11 @@ using UnityEngine;
 [Serializable]
 public partial class Lighting : MonoBehaviour
 {
+	public float lighting;
+	public float flashTimer;
+	public bool flashFlg;
+	private Light lightPower;
+
 	public Lighting()
 	{
 		lighting = 1;
