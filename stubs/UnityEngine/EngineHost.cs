@@ -60,7 +60,7 @@ namespace UnityEngine
         /// <summary>Loads a scene at once: the first scene, or a test's start.</summary>
         public static void LoadScene(string name)
         {
-            foreach (GameObject go in objects.Where(g => !g.keepOnLoad).ToArray()) DestroyNow(go);
+            foreach (GameObject go in objects.Where(g => !g.transform.root.gameObject.keepOnLoad).ToArray()) DestroyNow(go);
             objects.RemoveAll(g => g.destroyed);
             components.RemoveAll(c => c.destroyed);
             invokes.RemoveAll(i => i.target == null);
@@ -279,7 +279,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly) continue;
+                    if ((f.Attributes & (FieldAttributes.NotSerialized | FieldAttributes.InitOnly)) != 0) continue;
                     if (!engine && !f.IsPublic && t.Assembly != typeof(Object).Assembly) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
