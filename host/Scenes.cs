@@ -316,6 +316,7 @@ namespace Host
 
             // Cameras
             GameObject camara = Obj("Main Camera", tag: "MainCamera").At(0, 10, -10);
+            camara.transform.rotation = Quaternion.Euler(45, 0, 0);
             camara.AddComponent<Camera>();
             CNCameraFollow sigue = camara.AddComponent<CNCameraFollow>();
             sigue.enabled = false;
@@ -334,7 +335,7 @@ namespace Host
             control3.VelSalto = -1;
             control3.enabled = false;
             SonidoPJ sonido = jugador.AddComponent<SonidoPJ>();
-            sonido.Paso = Silence("Paso", 0.2f);
+            sonido.Paso = Silence("Paso", 0.3f);
             sonido.Salto = Silence("Salto", 0.5f);
             GameObject nacer = Prefab("EfectoNacer");
             nacer.AddComponent<AutoDestruccion>().tiempo = 1;

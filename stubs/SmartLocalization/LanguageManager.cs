@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 
 namespace SmartLocalization
 {
@@ -14,7 +15,8 @@ namespace SmartLocalization
         public SmartCultureInfo(string languageCode) { this.languageCode = languageCode; }
     }
 
-    public class LanguageManager
+    /// <summary>An engine object that survives scene loads, made on first use.</summary>
+    public class LanguageManager : MonoBehaviour
     {
         public delegate void ChangeLanguageEventHandler(LanguageManager thisLanguageManager);
         public event ChangeLanguageEventHandler OnChangeLanguage;
@@ -22,9 +24,17 @@ namespace SmartLocalization
         static LanguageManager instance;
         static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        LanguageManager() { ChangeLanguage("en"); }
-
-        public static LanguageManager Instance { get { return instance ?? (instance = new LanguageManager()); } }
+        public static LanguageManager Instance
+        {
+            get
+            {
+                if (instance != null) return instance;
+                instance = new GameObject("LanguageManager").AddComponent<LanguageManager>();
+                DontDestroyOnLoad(instance);
+                instance.ChangeLanguage("en");
+                return instance;
+            }
+        }
         public Dictionary<string, string> RawTextDatabase { get; private set; }
         public string LoadedLanguage { get; private set; }
         public int NumberOfSupportedLanguages { get { return GetSupportedLanguages().Count; } }
