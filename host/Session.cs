@@ -42,9 +42,19 @@ namespace Host
             string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (w.Length == 0) return true;
             Console.WriteLine("> " + line.Trim());
+            try { Run(w); }
+            catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message); }
+            if (w[0] == "quit") return false;
+            Frames(2);
+            Report();
+            return !EngineHost.QuitRequested;
+        }
+
+        static void Run(string[] w)
+        {
             switch (w[0])
             {
-                case "quit": return false;
+                case "quit": break;
                 case "click": Click(w[1], w.Length > 2 ? int.Parse(w[2]) : 1); break;
                 case "slide": Named<Scrollbar>(w[1])?.Let(s => s.value = Number(w[2])); break;
                 case "key": EngineHost.PressKey(Enum.Parse<KeyCode>(w[1], true)); break;
@@ -54,11 +64,8 @@ namespace Host
                 case "leave": Contact(w, EngineHost.Leave); break;
                 case "send": Send(w); break;
                 case "show": Show(); break;
-                default: Console.WriteLine("Unknown command: " + w[0]); return true;
+                default: Console.WriteLine("Unknown command: " + w[0]); break;
             }
-            Frames(2);
-            Report();
-            return !EngineHost.QuitRequested;
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -157,6 +157,12 @@ public class GameTests
         IG.VolverEmpezar();
         Do("wait 0.1");
         Assert.False(Get<Animator>("Palanca").GetBool("Open") || Get<Animator>("Cabina").GetBool("Activado"));
+
+        Level(1, prefs: () => PlayerPrefs.SetInt("Google", 1));
+        Do("touch Moneda");
+        Assert.Equal(1, Count("PlayGames: achievement MONEDA_PLANTA 100%"));
+        Do("wait 1");
+        Assert.Null(Obj("Moneda"));
     }
 
     [Fact]

@@ -15,14 +15,15 @@ using Xunit;
 
 static class Play
 {
+    static readonly FieldInfo[] Estado = typeof(Variables).GetFields(BindingFlags.Public | BindingFlags.Static);
+    static readonly object[] Inicial = Estado.Select(f => f.GetValue(null)).ToArray();
+
     /// <summary>No prefs, saved games, game state or sign-in; English; nothing loaded yet.</summary>
     public static void Reset()
     {
         PlayerPrefs.DeleteAll();
         foreach (string f in Directory.GetFiles(".", "SavedGame_*.dat")) File.Delete(f);
-        foreach (FieldInfo f in typeof(Variables).GetFields(BindingFlags.Public | BindingFlags.Static))
-            f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-        typeof(Variables).TypeInitializer.Invoke(null, null);
+        for (int i = 0; i < Estado.Length; i++) Estado[i].SetValue(null, Inicial[i]);
         AutoSave.isSaveNeeded = false;
         AutoSave.IG = null;
         PlayGamesPlatform.SignInFails = false;
@@ -38,10 +39,10 @@ static class Play
         Session.Start();
     }
 
-    /// <summary>Straight to the menu, as a player who chose to play without Google.</summary>
+    /// <summary>Straight to the menu, as a player who chose to play without Google on a first run today.</summary>
     public static void Menu(Action prefs = null)
     {
-        Start(() => { PlayerPrefs.SetInt("Google", 0); prefs?.Invoke(); });
+        Start(() => { PlayerPrefs.SetInt("Google", 0); PlayerPrefs.SetInt("RecomendacionDia", Today); prefs?.Invoke(); });
         Do("wait 0.1");
         Assert.Equal("0", Application.loadedLevelName);
     }

@@ -52,6 +52,7 @@ public class RuleTests
         LevelsManaguer levels = Get<LevelsManaguer>("Niveles");
         levels.DBLevels = ScriptableObject.CreateInstance<LevelDatabase>();
         levels.DBLevels.levels = Enumerable.Range(0, 20).Select(i => new LevelInfo { ID = i, Planta = i / 6 + 1, Nivel = i % 6 + 1 }).ToArray();
+        levels.GONLevel.GetComponent<MarkStarsAuto>().LevelsDatabase = levels.DBLevels;
         Variables.Marks = new float[20];
         Obj("Niveles").SendMessage("Start");
         Do("click Niveles", "click PaginaSiguiente");
@@ -140,7 +141,7 @@ public class RuleTests
         Assert.True(On("SlotSpell(Clone)") && EngineHost.FindAll<Button>().Where(b => b.name == "SlotSpell(Clone)").All(b => b.IsInteractable()));
 
         Level(1, () => { Variables.IDSpell = 1; Variables.Cantidades = new[] { 1, 1, 0, 0 }; });
-        Do("click SpellHUD");
+        Do("wait 3.1", "click SpellHUD");
         Assert.Equal(0, Variables.Cantidades[1]);
         Do("wait 3.1");
         Assert.False(On("SpellHUD"));
@@ -195,7 +196,6 @@ public class RuleTests
     [Fact]
     public void SignInFailing()
     {
-        PlayGamesPlatform.SignInFails = true;
         Start(() => { PlayGamesPlatform.SignInFails = true; PlayerPrefs.SetInt("Google", 1); });
         Do("wait 0.1");
         Assert.False(Social.localUser.authenticated);

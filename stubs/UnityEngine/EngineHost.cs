@@ -213,7 +213,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
             {
                 MethodInfo m = Find(b.GetType(), name, 1);
-                if (m != null && !b.destroyed && b.started) Run(b, m, new[] { arg });
+                if (m != null && !b.destroyed && b.awoken) Run(b, m, new[] { arg });
             }
         }
 
