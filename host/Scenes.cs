@@ -422,7 +422,7 @@ namespace Host
             foreach (SpellSlot s in slots) s.GS = gs;
             int[] sitio = { 1, 2, 2, 1, 1, 1, 1, 2, 2, 8, 4, 4, 4, 4 };
             Traductor1 textos = general.AddComponent<Traductor1>();
-            textos.Textos = Fill(14, i => Label("Texto" + i, grupos[sitio[i]].gameObject));
+            textos.Textos = Fill(14, i => Label("Texto" + i, i == 2 ? ig.Record : i == 7 ? ig.txGuardando : grupos[sitio[i]].gameObject));
         }
     }
 }
