@@ -185,6 +185,7 @@ public class MenuTests
         Menu(() => PlayerPrefs.SetFloat("MLevel4", 42.7f));
         Text[] textos = Obj("Tablero").GetComponentsInChildren<Text>();
         Assert.Equal(new[] { "1-5", "43s" }, textos.Select(t => t.text));
+        Assert.Equal(1, Get<Scrollbar>("Scroll").value);
         Assert.Equal(new[] { false, true, true }, Obj("Marca(Clone)").GetComponent<MarkStarsAuto>().Stars.Select(s => s.activeSelf));
     }
 

@@ -51,6 +51,7 @@ namespace UnityEngine
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            if (p == parentT) return;
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
             if (parentT != null) parentT.children.Remove(this);
