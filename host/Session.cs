@@ -56,7 +56,7 @@ namespace Host
             {
                 case "quit": break;
                 case "click": Click(w[1], w.Length > 2 ? int.Parse(w[2]) : 1); break;
-                case "slide": Named<Scrollbar>(w[1])?.Let(s => s.value = Number(w[2])); break;
+                case "slide": Slide(w[1], Number(w[2])); break;
                 case "key": EngineHost.PressKey(Enum.Parse<KeyCode>(w[1], true)); break;
                 case "axis": EngineHost.SetAxis("Horizontal", Number(w[1])); EngineHost.SetAxis("Vertical", Number(w[2])); break;
                 case "wait": Frames((int)Math.Round(Number(w[1]) / FrameTime)); break;
@@ -70,13 +70,11 @@ namespace Host
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-        static void Let<T>(this T target, Action<T> act) { act(target); }
-
-        static T Named<T>(string name) where T : Component
+        static void Slide(string name, float value)
         {
-            T found = EngineHost.FindAll<T>().FirstOrDefault(c => c.name == name);
-            if (found == null) Console.WriteLine("Not found: " + name);
-            return found;
+            Scrollbar bar = EngineHost.FindAll<Scrollbar>().FirstOrDefault(c => c.name == name);
+            if (bar == null) Console.WriteLine("Not found: " + name);
+            else bar.value = value;
         }
 
         static string Shown(Component c) { return c.GetComponentInChildren<Text>()?.text; }
