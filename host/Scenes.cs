@@ -1,6 +1,7 @@
 // The scene builders: the fewest objects, with the tags, names and inspector values the scripts
 // look up, and every button wired to the handler a scene would give it.
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static Host.Build;
 
@@ -64,7 +65,7 @@ namespace Host
             paneles.Paneles = grupos;
             GameObject principal = grupos[1].gameObject, pNiveles = grupos[2].gameObject, pRobots = grupos[3].gameObject;
             GameObject pHechizos = grupos[4].gameObject, pAjustes = grupos[5].gameObject, pHistoria = grupos[8].gameObject;
-            System.Action volver = () => { paneles.Cambia(1); seleccion.MostrarRobotSeleccionado(); };
+            UnityAction volver = () => { paneles.Cambia(1); seleccion.MostrarRobotSeleccionado(); };
 
             int[] sitio = { 2, 5, 5, 5, 5, 5, -1, -1, -1, 3, 4, 3, 3, 3, -1, 4, 4, -1, 7, 7, 1, -1, 3, 6, -1, 9, 9, 10, -1, -1, -1, -1, 8 };
             textos.Textos = new Text[33];
@@ -157,14 +158,14 @@ namespace Host
             StoryBoard historia = pHistoria.AddComponent<StoryBoard>();
             pHistoria.AddComponent<Animator>();
             historia.Textos = textos;
-            historia.btnAceptar = Btn("Aceptar", pHistoria, () => volver()).gameObject;
-            historia.btnSaltar = Btn("Saltar", pHistoria, () => volver()).gameObject;
+            historia.btnAceptar = Btn("Aceptar", pHistoria, volver).gameObject;
+            historia.btnSaltar = Btn("Saltar", pHistoria, volver).gameObject;
             historia.btnDerecha = Btn("StoryDerecha", pHistoria, () => historia.Siguiente(1));
             historia.btnIzquierda = Btn("StoryIzquierda", pHistoria, () => historia.Siguiente(-1));
 
             // Exit confirmation and rating reminder
             Btn("SalirJuego", grupos[7].gameObject, memoria.Salir);
-            Btn("Cancelar", grupos[7].gameObject, () => volver());
+            Btn("Cancelar", grupos[7].gameObject, volver);
             GameObject recomendar = grupos[10].gameObject;
             memoria.btnNoRecordar = Btn("NoRecordar", recomendar, () => { memoria.Btn_NoRecordar(); volver(); }).gameObject;
             textos.Textos[28] = Label("Texto28", memoria.btnNoRecordar);

@@ -61,15 +61,18 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             foreach (GameObject go in objects.Where(g => !g.transform.root.gameObject.keepOnLoad).ToArray()) DestroyNow(go);
-            objects.RemoveAll(g => g.destroyed);
-            components.RemoveAll(c => c.destroyed);
-            invokes.RemoveAll(i => i.target == null);
-            coroutines.RemoveAll(c => c.owner == null);
+            Sweep();
             Application.level = name;
             int first = components.Count;
             building = true;
             try { scenes[name](); }
             finally { building = false; }
+            WakeFrom(first);
+        }
+
+        /// <summary>Wakes the components made since index first, in creation order.</summary>
+        static void WakeFrom(int first)
+        {
             foreach (Component c in components.Skip(first).ToArray())
                 if (!c.destroyed && c.gameObject.live && c.gameObject.activeInHierarchy) Wake(c);
         }
@@ -102,10 +105,11 @@ namespace UnityEngine
             }
             foreach (Coroutine co in coroutines.ToList())
                 if (co.owner != null && co.waitUntil <= Time.time) Step(co);
-            coroutines.RemoveAll(c => c.done || c.owner == null);
+            coroutines.RemoveAll(c => c.done);
 
             foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
+            Sweep();
             Input.down.Clear();
             if (pendingLevel != null)
             {
@@ -113,6 +117,15 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadScene(level);
             }
+        }
+
+        /// <summary>Drops destroyed objects and what belonged to them from the engine's lists.</summary>
+        static void Sweep()
+        {
+            objects.RemoveAll(g => g.destroyed);
+            components.RemoveAll(c => c.destroyed);
+            invokes.RemoveAll(i => i.target == null);
+            coroutines.RemoveAll(c => c.owner == null);
         }
 
         static List<MonoBehaviour> Runnable()
@@ -247,9 +260,7 @@ namespace UnityEngine
                 if (pair.Key is Component) CopyFields(pair.Key, pair.Value, map);
             if (position.HasValue) copy.transform.position = position.Value;
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
-            if (!building && copy.activeInHierarchy)
-                foreach (Component c in components.Skip(first).ToArray())
-                    if (!c.destroyed && c.gameObject.activeInHierarchy) Wake(c);
+            if (!building) WakeFrom(first);
             return (T)map[original];
         }
 
