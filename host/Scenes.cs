@@ -25,18 +25,18 @@ namespace Host
 
             GameObject canvas = Obj("Canvas", rect: true);
             canvas.AddComponent<Canvas>();
-            CanvasGroup primera = Panel("PrimeraVez", canvas, false);
-            canvas.AddComponent<ControlPaneles>().Paneles = new[] { Panel("Fondo", canvas, true), primera };
+            CanvasGroup fondo = Panel("Fondo", canvas, true), primera = Panel("PrimeraVez", canvas, false);
+            canvas.AddComponent<ControlPaneles>().Paneles = new[] { fondo, primera };
 
             GameObject go = Obj("Logging");
             TraductorLoging textos = go.AddComponent<TraductorLoging>();
             Logging logging = go.AddComponent<Logging>();
-            textos.Textos = Fill(8, i => Label("Texto" + i, i == 0 || i == 7 ? canvas : primera.gameObject));
+            textos.Textos = Fill(8, i => Label("Texto" + i, i == 0 ? fondo.gameObject : i == 7 ? canvas : primera.gameObject));
             logging.DBLevels = Databases.LevelsDb();
             logging.DBRobots = Databases.RobotsDb();
             logging.DBSpells = Databases.SpellsDb();
             logging.Canvas = canvas;
-            logging.txCargando = Label("Cargando", canvas).gameObject.Inactive();
+            logging.txCargando = textos.Textos[7].gameObject.Inactive();
             logging.btnSinConGoogle = Btn("JugarSinGoogle", primera.gameObject, logging.btn_JugarSinGoogle).gameObject;
             logging.btnCargarPartida = Btn("CargarGoogle", primera.gameObject, logging.btn_CargarGoogle).gameObject;
             logging.btnComenzarConGoogle = Btn("ComenzarConGoogle", primera.gameObject, logging.btn_ComenzarConGoogle).gameObject;
@@ -79,7 +79,7 @@ namespace Host
             memoria.DBRobots = robots;
             memoria.DBSpells = spells;
             memoria.txLingotes = Label("Lingotes", principal);
-            Button anuncio = Btn("AnuncioPago", principal, memoria.Btn_AnuncioPago);
+            Button anuncio = Btn("AnuncioPago", principal, () => { memoria.Btn_AnuncioPago(); memoria.ActualizaDatos(); });
             memoria.btnAnuncioPago = anuncio.gameObject;
             textos.Textos[21] = Label("Texto21", anuncio.gameObject);
             memoria.btnLogros = Btn("Logros", principal, memoria.Btn_Logros).gameObject;
@@ -88,8 +88,8 @@ namespace Host
             textos.Textos[24] = Label("Texto24", memoria.btnRanking);
             memoria.AnuncioNavidad = Obj("AnuncioNavidad", principal, rect: true);
             textos.Textos[31] = Label("Texto31", memoria.AnuncioNavidad);
-            Btn("Twitter", principal, () => memoria.ShareToTwitter("Compartir.Menu"));
-            Btn("Facebook", principal, () => memoria.ShareToFacebook("Compartir.Menu"));
+            Btn("Twitter", principal, () => { memoria.ShareToTwitter("Compartir.Menu"); memoria.ActualizaDatos(); });
+            Btn("Facebook", principal, () => { memoria.ShareToFacebook("Compartir.Menu"); memoria.ActualizaDatos(); });
 
             // Levels
             LevelsManaguer levels = pNiveles.AddComponent<LevelsManaguer>();
@@ -126,6 +126,7 @@ namespace Host
             tallerSpells.Slots = Obj("Slots", pHechizos, rect: true).transform;
             tallerSpells.txPrecio = Label("PrecioSpell", pHechizos);
             tallerSpells.btnComprarSpell = Btn("ComprarSpell", pHechizos, tallerSpells.ComprarSpell);
+            tallerSpells.btnComprarSpell.interactable = false;
             textos.Textos[17] = Label("Texto17", tallerSpells.btnComprarSpell.gameObject);
             GameObject slot = Prefab("SlotSpell", true);
             SpellSlot(slot, spells, 0, null);
@@ -411,7 +412,6 @@ namespace Host
             Btn("Continuar", pausa, ig.CerrarMapa);
             Btn("MenuPausa", pausa, ig.MenuPrincipal);
             GameObject cuadro = Obj("CuadroSpell", pausa, rect: true);
-            Btn("ElegirSpell", pausa, () => cuadro.SetActive(true));
 
             // The spell slots, then the script object with spells and texts
             SpellSlot[] slots = Fill(5, i => SpellSlot(Obj(i == 4 ? "SpellHUD" : "Spell" + i, i == 4 ? hud : cuadro, rect: true), spells, i % 4, null));
@@ -421,6 +421,7 @@ namespace Host
             gs.CuadroSpell = cuadro;
             gs.SlotHUD = slots[4];
             foreach (SpellSlot s in slots) s.GS = gs;
+            Btn("ElegirSpell", pausa, () => { cuadro.SetActive(true); gs.ActualizarSpell(); });
             int[] sitio = { 1, 2, 2, 1, 1, 1, 1, 2, 2, 8, 4, 4, 4, 4 };
             Traductor1 textos = general.AddComponent<Traductor1>();
             textos.Textos = Fill(14, i => Label("Texto" + i, i == 2 ? ig.Record : i == 7 ? ig.txGuardando : grupos[sitio[i]].gameObject));

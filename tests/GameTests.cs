@@ -195,6 +195,7 @@ public class GameTests
         Level(1);
         Player.position = new Vector3(100, 0, 10);
         Do("touch Meta1", "click VolverEmpezar");
+        Assert.False(Active("Record"));
         Assert.Equal("HUD", Panel);
         Assert.Equal(1, IG.NumeroReinicio);
         Assert.Equal(new Vector3(100, 0, 0), Player.position);
@@ -257,7 +258,10 @@ public class GameTests
         Assert.False(Variables.LogroTurbo || IG.TieneEscudo);
         Assert.Equal(5, Control.MovementSpeed);
 
-        Do("key Escape", "click ElegirSpell", "click Spell3", "touch Niebla", "wait 3.1", "click SpellHUD");
+        Do("key Escape", "click ElegirSpell");
+        Assert.Equal("0", Get<SpellSlot>("Spell2").goCantidad.GetComponentInChildren<Text>().text);
+        Assert.False(On("Spell2"));
+        Do("click Spell3", "touch Niebla", "wait 3.1", "click SpellHUD");
         Assert.False(Get<ParticleSystem>("Niebla").isPlaying);
     }
 }

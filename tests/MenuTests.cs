@@ -28,7 +28,7 @@ public class MenuTests
     {
         Menu(() => PlayerPrefs.SetInt("Lingotes", 9));
         Do("click AnuncioPago");
-        Assert.Equal(14, Variables.Lingotes);
+        Assert.Equal("14", Text("Lingotes"));
         Assert.Equal(14, PlayerPrefs.GetInt("Lingotes"));
         Assert.Equal(1, Count("Advertisement.Show"));
     }
@@ -91,7 +91,7 @@ public class MenuTests
         Menu();
         Do("click Twitter");
         Assert.Equal(1, Count("OpenURL: http://twitter.com/intent/tweet?text=I+am+stealing+gold+with+my+robot!+https%3A%2F%2Fplay.google.com"));
-        Assert.Equal(2, Variables.Lingotes);
+        Assert.Equal("2", Text("Lingotes"));
         Assert.False(Variables.RobotsBloqueados[3]);
         Assert.Equal(0, PlayerPrefs.GetInt("Robot3"));
         Do("click Facebook");
@@ -145,6 +145,7 @@ public class MenuTests
     {
         Menu(() => PlayerPrefs.SetInt("Lingotes", 12));
         Do("click Hechizos", "wait 3.1");
+        Assert.False(On("ComprarSpell"));
         Assert.Equal(4, EngineHost.FindAll<SpellSlot>().Count());
         Do("click SlotSpell(Clone) 2");
         Assert.Equal("Shield", Text("Texto15"));

@@ -141,9 +141,8 @@ public class RuleTests
         Assert.True(On("SlotSpell(Clone)") && EngineHost.FindAll<Button>().Where(b => b.name == "SlotSpell(Clone)").All(b => b.IsInteractable()));
 
         Level(1, () => { Variables.IDSpell = 1; Variables.Cantidades = new[] { 1, 1, 0, 0 }; });
-        Do("wait 3.1", "click SpellHUD");
+        Do("click SpellHUD", "wait 3.1");
         Assert.Equal(0, Variables.Cantidades[1]);
-        Do("wait 3.1");
         Assert.False(On("SpellHUD"));
         Get<SpellSlot>("SpellHUD").UsarSpell();
         Assert.Equal(0, Variables.Cantidades[1]);

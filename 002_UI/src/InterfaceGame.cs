@@ -491,6 +491,7 @@ public class InterfaceGame : MonoBehaviour
 
         //Cerrar el final y abrir el Hud
         BroadcastMessage("Cambia", 1);
+        Record.SetActive(false);
     }
 
 

@@ -31,6 +31,7 @@ public class SpellSlot : MonoBehaviour {
 	}
 	
 	public void Actualizar(){
+		CancelInvoke ("Activar");
 		Spell = DBSpells.GetByID (IDSpell);
 		Icono.sprite = Spell.Icon;
 		if(Spell.Infinito){

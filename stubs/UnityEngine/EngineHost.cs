@@ -100,8 +100,7 @@ namespace UnityEngine
 
             foreach (Invocation i in invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToList())
             {
-                invokes.Remove(i);
-                if (i.target != null) Call(i.target, i.method, true);
+                if (invokes.Remove(i) && i.target != null) Call(i.target, i.method, true);
             }
             foreach (Coroutine co in coroutines.ToList())
                 if (co.owner != null && co.waitUntil <= Time.time) Step(co);

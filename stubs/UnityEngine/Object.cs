@@ -174,6 +174,11 @@ namespace UnityEngine
             EngineHost.invokes.Add(new EngineHost.Invocation { target = this, method = methodName, due = Time.time + time });
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
+
         internal void StartCoroutine(IEnumerator routine)
         {
             EngineHost.Coroutine co = new EngineHost.Coroutine { owner = this, routine = routine };
