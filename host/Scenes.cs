@@ -421,7 +421,9 @@ namespace Host
             gs.CuadroSpell = cuadro;
             gs.SlotHUD = slots[4];
             foreach (SpellSlot s in slots) s.GS = gs;
-            Btn("ElegirSpell", pausa, () => { cuadro.SetActive(true); gs.ActualizarSpell(); });
+            // On the box's first show in a level its slots fill themselves in Start; later shows refresh them
+            bool cuadroMostrado = false;
+            Btn("ElegirSpell", pausa, () => { cuadro.SetActive(true); if (cuadroMostrado) gs.ActualizarSpell(); cuadroMostrado = true; });
             int[] sitio = { 1, 2, 2, 1, 1, 1, 1, 2, 2, 8, 4, 4, 4, 4 };
             Traductor1 textos = general.AddComponent<Traductor1>();
             textos.Textos = Fill(14, i => Label("Texto" + i, i == 2 ? ig.Record : i == 7 ? ig.txGuardando : grupos[sitio[i]].gameObject));

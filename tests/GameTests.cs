@@ -246,7 +246,9 @@ public class GameTests
         Do("wait 3.1");
         Assert.True(On("SpellHUD"));
 
-        Do("key Escape", "click ElegirSpell", "click Spell2");
+        Do("key Escape", "click ElegirSpell");
+        Assert.Equal(0, Count("Error"));
+        Do("click Spell2");
         Assert.Equal(2, Variables.IDSpell);
         Assert.Equal(2, PlayerPrefs.GetInt("IDSpell"));
         Assert.False(Variables.Pausa || Active("CuadroSpell"));
@@ -261,6 +263,7 @@ public class GameTests
         Do("key Escape", "click ElegirSpell");
         Assert.Equal("0", Get<SpellSlot>("Spell2").goCantidad.GetComponentInChildren<Text>().text);
         Assert.False(On("Spell2"));
+        Assert.Equal(0, Count("Error"));
         Do("click Spell3", "touch Niebla", "wait 3.1", "click SpellHUD");
         Assert.False(Get<ParticleSystem>("Niebla").isPlaying);
     }
