@@ -334,7 +334,6 @@ namespace Host
             GameObject jugador = Prefab("Jugador");
             jugador.tag = "Player";
             ThidPersonController control3 = jugador.AddComponent<ThidPersonController>();
-            control3.VelSalto = -1;
             control3.enabled = false;
             SonidoPJ sonido = jugador.AddComponent<SonidoPJ>();
             sonido.Paso = Silence("Paso", 0.3f);

@@ -148,7 +148,7 @@ public class GameTests
         Assert.True(Get<Animator>("Palanca").GetBool("Open") && Get<Animator>("Puerta").GetBool("Open"));
         Assert.True(Get<Animator>("Cabina").GetBool("Activado") && Get<Animator>("Ascensor").GetBool("Pulsado"));
         Assert.Equal(3, Control.IncVelocidad);
-        Do("leave SueloRapido", "touch Lingote");
+        Do("leave SueloRapido", "touch Lingote", "touch Lingote");
         Assert.Equal(0, Control.IncVelocidad);
         Assert.Equal(3, PlayerPrefs.GetInt("Lingotes"));
         Assert.True(Get<Animator>("Canvas").GetBool("BotinExtra"));

@@ -354,7 +354,7 @@ public class InterfaceGame : MonoBehaviour
             PJ.GetComponent<ThidPersonController>().MovementSpeed = Robots.GetByID(Variables.IDRobot).Velocidad;
 
             //Efecto al aparecer
-            Instantiate(EfectoNacer, transform.position, Quaternion.identity);
+            Instantiate(EfectoNacer, PosIni + new Vector3(0, 0.5f, 0), Quaternion.identity);
 
             //Activación de la cámara
             Camara.enabled = true;
@@ -627,6 +627,7 @@ public class InterfaceGame : MonoBehaviour
         /*Mostrar Estrellas*/
 
         float ReferenciaMark = DBLevels.GetByID(Variables.NivelEnJuego - 1).MarkRef;
+        TresEstrellas = false;
 
         // The star thresholds are 1.5 and 2 times MarkRef. With a MarkRef of 40, up to 60 s earns
         // three stars, up to 80 s two, and above that one.
@@ -637,8 +638,7 @@ public class InterfaceGame : MonoBehaviour
 
             //GAA
             Animaciones.SetInteger("Estrellas", 3);
-            // TresEstrellas stays true for this scene instance and is read in win2 for
-            // achievements.
+            // TresEstrellas holds for this win only and is read in win2 for achievements.
             TresEstrellas = true;
 
             msg = Textos.Get("Compartir.3Estrellas");

@@ -6,6 +6,7 @@ public class Premios : MonoBehaviour {
 	private Animator Animaciones;
 	private Animator UI;
 	private AudioSource Sonido;
+	private bool Recogido;
 
 	// Use this for initialization
 	void Start () {
@@ -23,8 +24,10 @@ public class Premios : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
 	{
-	   if (other.tag == "Player")
+	   if (other.tag == "Player" && !Recogido)
 	   {
+			// Recogido keeps a second contact during the delay below from paying again.
+			Recogido = true;
 			UI.SetTrigger("BotinExtra");
 
 			Variables.Lingotes += Ganancia;

@@ -23,14 +23,14 @@ public class Salida : MonoBehaviour {
 
 	void OnDrawGizmos()
 	{
-		Gizmos.DrawSphere(transform.position, 1.0F);
 		Gizmos.color = Color.green;
+		Gizmos.DrawSphere(transform.position, 1.0F);
 
 	}
 
 	void OnDrawGizmosSelected()
 	{
-		Gizmos.DrawSphere(transform.position, 1.0F);
 		Gizmos.color = Color.red;
+		Gizmos.DrawSphere(transform.position, 1.0F);
 	}
 }

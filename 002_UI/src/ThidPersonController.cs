@@ -59,11 +59,11 @@ public class ThidPersonController : MonoBehaviour
             _animator.SetFloat("Velocidad", 0);
             SPersonaje.Caminando = false;
         }
-        // Gravity is always added. While Saltando it is scaled by VelSalto instead of applied in
-        // full.
+        // While Saltando the character rises against gravity, scaled by VelSalto; otherwise gravity
+        // is applied in full.
         if (Saltando)
         {
-            Velocidad += Physics.gravity * VelSalto;
+            Velocidad -= Physics.gravity * VelSalto;
         }
         else { Velocidad += Physics.gravity; }
 

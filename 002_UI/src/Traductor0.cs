@@ -140,4 +140,8 @@ public class Traductor0 : MonoBehaviour {
 	{
 		currentLanguageValues = thisLanguageManager.RawTextDatabase;
 	}
+	void OnDestroy()
+	{
+		if (LanguageManager.HasInstance) LanguageManager.Instance.OnChangeLanguage -= OnLanguageChanged;
+	}
 }

@@ -83,4 +83,8 @@ public class Traductor1 : MonoBehaviour {
 	{
 		currentLanguageValues = thisLanguageManager.RawTextDatabase;
 	}
+	void OnDestroy()
+	{
+		if (LanguageManager.HasInstance) LanguageManager.Instance.OnChangeLanguage -= OnLanguageChanged;
+	}
 }

@@ -56,4 +56,8 @@ public class TraductorCargando : MonoBehaviour {
 	{
 		currentLanguageValues = thisLanguageManager.RawTextDatabase;
 	}
+	void OnDestroy()
+	{
+		if (LanguageManager.HasInstance) LanguageManager.Instance.OnChangeLanguage -= OnLanguageChanged;
+	}
 }

@@ -71,4 +71,8 @@ public class TraductorLoging : MonoBehaviour {
 	{
 		currentLanguageValues = thisLanguageManager.RawTextDatabase;
 	}
+	void OnDestroy()
+	{
+		if (LanguageManager.HasInstance) LanguageManager.Instance.OnChangeLanguage -= OnLanguageChanged;
+	}
 }

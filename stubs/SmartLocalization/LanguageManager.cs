@@ -35,6 +35,7 @@ namespace SmartLocalization
                 return instance;
             }
         }
+        public static bool HasInstance { get { return instance != null; } }
         public Dictionary<string, string> RawTextDatabase { get; private set; }
         public string LoadedLanguage { get; private set; }
         public int NumberOfSupportedLanguages { get { return GetSupportedLanguages().Count; } }
