@@ -21,19 +21,16 @@ public partial class Lighting : MonoBehaviour
 		lightPower = this.GetComponent<Light>();
 		if (flashFlg)
 		{
-			((Behaviour)lightPower).enabled = false;
+			lightPower.enabled = false;
 			yield return new WaitForSeconds(flashTimer);
-			((Behaviour)lightPower).enabled = true;
+			lightPower.enabled = true;
 		}
 	}
 	public void  Update()
 	{
 		// Fading waits out the flash delay, since the light is disabled then; with lighting 1,
 		// intensity 1 fades out in one second.
-		if (!(lightPower.intensity <= 0) && ((Behaviour)lightPower).enabled)
+		if (lightPower.intensity > 0 && lightPower.enabled)
 			lightPower.intensity -= lighting * Time.deltaTime;
-	}
-	public void  Main()
-	{
 	}
 }

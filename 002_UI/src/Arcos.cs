@@ -23,7 +23,7 @@ public class Arcos : MonoBehaviour {
 
 	void Disparar()
 	{
-		 F = Instantiate(Flechas, transform.position, Quaternion.identity) as GameObject;
+		 F = Instantiate(Flechas, transform.position, Quaternion.identity);
 		 // Force scales with the distance to Target, so farther targets get a harder push.
 		 F.GetComponent<Rigidbody>().AddForce((Target.position - transform.position) * Velocidad);
 		 F.GetComponent<Flecha>().Target = Target;

@@ -12,7 +12,7 @@ public class CreadorPiedras : MonoBehaviour {
 	
 	void CrearRoca()
 	{
-		GameObject roca = Instantiate(Piedras, transform.position, Quaternion.identity) as GameObject;
+		GameObject roca = Instantiate(Piedras, transform.position, Quaternion.identity);
 		// Each rock's Muerte needs the interface to report deaths; a new rock follows every
 		// TiempoEntreRocas seconds.
 		roca.GetComponent<Muerte>().Interface = IG;

@@ -79,7 +79,7 @@ public class LevelsManaguer : MonoBehaviour
 		btnLevel = new Toggle[18];
 		
 		//Calcular el número máximo de páginas
-		NPaginas = Mathf.CeilToInt((float)DBLevels.GetLength() / 18f);
+		NPaginas = Mathf.CeilToInt(DBLevels.GetLength() / 18f);
 	}
 	
 	//Función para mostrar la página elegida.

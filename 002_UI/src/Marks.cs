@@ -21,8 +21,7 @@ public class Marks : MonoBehaviour {
 		}
 		for(int	a = 0; a < DBLevels.GetLength(); a++){
 			if(Variables.Marks[a] > 0){
-				GameObject Marcador;
-				Marcador = (GameObject)Instantiate(GMark);
+				GameObject Marcador = Instantiate(GMark);
 				Marcador.transform.SetParent(Board);
 				Marcador.transform.localScale = Vector3.one;
 				Marcador.GetComponent<RectTransform>().localPosition = Vector3.zero;

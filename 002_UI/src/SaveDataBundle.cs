@@ -97,7 +97,6 @@ public class SaveDataBundle {
 			_cadena += "-" + Variables.Marks[a];
 		}
 
-		byte[] bytes = Encoding.UTF8.GetBytes (_cadena);
-		return bytes;
+		return Encoding.UTF8.GetBytes (_cadena);
 	}
 }

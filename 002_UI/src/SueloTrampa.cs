@@ -27,7 +27,7 @@ public class SueloTrampa : MonoBehaviour {
 	void CrearLosa()
 	{
 		Activo = false;
-		TLosa = Instantiate(GLosa, transform.position, transform.rotation) as GameObject;
+		TLosa = Instantiate(GLosa, transform.position, transform.rotation);
 	}
 	void OnTriggerEnter(Collider other)
 	{

@@ -30,7 +30,7 @@ public class TallerSpells : MonoBehaviour {
 	void GenerarSpells(){
 		for (int i = 0; i < DBSpell.GetLength (); i++) {
 			if(DBSpell.GetByID(i).Bloqueado==false){
-				GameObject Obj= Instantiate(SlotSpell) as GameObject ;
+				GameObject Obj= Instantiate(SlotSpell);
 				Obj.transform.SetParent(Slots);
 				Obj.transform.localScale = new Vector3(2,2,2);
 				Obj.GetComponent<RectTransform>().localPosition=Vector3.zero;
