@@ -41,7 +41,7 @@ public class RuleTests
     {
         Reset();
         LevelInfo nivel = new LevelInfo { ID = 0, MarkRef = 10 };
-        int Estrellas(float mark) { Variables.Marks = new[] { mark }; return nivel.GetStart(); }
+        int Estrellas(float mark) { Variables.Marks = new[] { mark }; return nivel.GetStars(); }
         Assert.Equal(new[] { 3, 2, 2, 1, 0 }, new[] { 15f, 15.5f, 20, 20.5f, 0 }.Select(Estrellas));
     }
 

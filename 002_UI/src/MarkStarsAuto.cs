@@ -15,7 +15,7 @@ public class MarkStarsAuto : MonoBehaviour {
 	/// outside 0–3 leave the stars as they are.
 	/// </summary>
 	public void Estrellas() {
-		switch (LevelsDatabase.GetByID (Nivel).GetStart ()) {
+		switch (LevelsDatabase.GetByID (Nivel).GetStars ()) {
 		case 3:
 			Stars [0].SetActive(true);
 			Stars [1].SetActive(true);

@@ -17,7 +17,7 @@ namespace UnityEngine.UI
         /// Stars come from the best mark in Variables.Marks[ID], where lower is better and 0 means
         /// unplayed. With MarkRef 10, a mark of 15 gives 3, 20 gives 2 and 25 gives 1.
         /// </summary>
-        public int GetStart()
+        public int GetStars()
         {
             if (global::Variables.Marks[ID] <= MarkRef*1.5f && global::Variables.Marks[ID] != 0) { return 3; }
             if (global::Variables.Marks[ID] <= MarkRef * 2f && global::Variables.Marks[ID] != 0) { return 2; }
